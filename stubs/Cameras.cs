@@ -1,0 +1,33 @@
+// Small replacements for the camera scripts that CamManager drives (SmoothFollow, MouseOrbit).
+using UnityEngine;
+
+/// <summary>Places the camera distance behind its target and height above it.</summary>
+public class SmoothFollow : MonoBehaviour
+{
+	public Transform target;
+	public float distance = 10;
+	public float height = 5;
+
+	void LateUpdate()
+	{
+		if (target)
+			transform.position = target.position - target.forward * distance + Vector3.up * height;
+	}
+}
+
+/// <summary>Places the camera distance from its target, at the orbit angles x (around) and y (up).</summary>
+public class MouseOrbit : MonoBehaviour
+{
+	public Transform target;
+	public float distance = 10;
+	public float x;
+	public float y;
+
+	void LateUpdate()
+	{
+		if (!target)
+			return;
+		transform.rotation = Quaternion.Euler(new Vector3(y, x, 0));
+		transform.position = target.position - transform.forward * distance;
+	}
+}

@@ -1,0 +1,35 @@
+using UnityEngine;
+using Xunit;
+
+// The engine's state is static and shared: tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class SplashTests
+{
+	static void OpenSplash()
+	{
+		Host.Reset();
+		new GameObject("Splash").AddComponent<SpalshScreen>();
+		Host.Frame();
+	}
+
+	[Fact]
+	public void MenuLoadsAfterTwoSecondsOrAtOnceOnAClickAndEscapeQuits()
+	{
+		OpenSplash();
+		Assert.Equal(SleepTimeout.NeverSleep, Screen.sleepTimeout);
+		Host.Wait(1.9f);
+		Assert.DoesNotContain("[load] Menu", Host.log);
+		Host.Wait(0.1f);
+		Assert.Equal("Menu", Host.scene);
+
+		OpenSplash();
+		Host.Click(640, 360);
+		Assert.Equal("Menu", Host.scene);
+		Assert.False(Host.quit);
+
+		OpenSplash();
+		Host.Key(KeyCode.Escape);
+		Assert.True(Host.quit);
+	}
+}
