@@ -8,8 +8,7 @@ public class SplashTests
 {
 	static void OpenSplash()
 	{
-		Host.Reset();
-		new GameObject("Splash").AddComponent<SpalshScreen>();
+		Scenes.Open();
 		Host.Frame();
 	}
 
