@@ -62,7 +62,7 @@ public class LapTimer : MonoBehaviour
 		isLevelFailed = false;
 		isLevelComp = false;
 		// After 2 s the light sequence ticks once per second. counter goes -1→5 over six ticks,
-		// and the seventh tick clears the flags and stops.
+		// and the seventh tick clears the flags, starts the race clock and stops.
 		Invoke("doFunctionality", 2.0f); 
 	}
 	void startTimer()
@@ -169,6 +169,7 @@ public class LapTimer : MonoBehaviour
 			counter++;
 			isTimeUp = false;
 			isLevelFailed = false;
+			PlayerPrefs.SetString("start", "1");
 			CancelInvoke("countDownStart");
 		}	
 		

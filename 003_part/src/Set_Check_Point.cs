@@ -16,14 +16,15 @@ public class Set_Check_Point : MonoBehaviour {
 			// The stored list is comma separated, and a name already in it is not added twice.
 			if(Temp == string.Empty || Temp == null)
 			{
-				Temp =  gameObject.name;
+				Temp =  other.gameObject.name;
 			}
 			else
 			{
-				if(!List.Contains(gameObject.name)){
-					Temp = Temp+','+gameObject.name;
+				if(!List.Contains(other.gameObject.name)){
+					Temp = Temp+','+other.gameObject.name;
 				}
 			}
+			PlayerPrefs.SetString(key, Temp);
 			guitext.text = other.gameObject.name+" Completed";
 		}
 		

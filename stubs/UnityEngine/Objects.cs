@@ -33,6 +33,11 @@ namespace UnityEngine
 			scene.Add(this);
 		}
 
+		public static GameObject Find(string name)
+		{
+			return scene.FirstOrDefault(o => o.name == name);
+		}
+
 		public bool active { get { return activeSelf; } set { activeSelf = value; } }
 
 		public void SetActive(bool value)
