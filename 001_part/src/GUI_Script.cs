@@ -200,6 +200,9 @@ public class GUI_Script : MonoBehaviour {
 		{
 			isPause = true;
 			Time.timeScale = 0;
+			acclerator.SetActive(false);
+			brake.SetActive(false);
+			topcamera.SetActive(false);
 		}
 	}
 }
