@@ -111,7 +111,7 @@ public static class Scenes
 		{
 			gui.cars[i] = new GameObject("Car" + i);
 			gui.cars[i].SetActive(false);
-			gui.body[i] = Part("Body", gui.cars[i], new Vector3(0, 0, 0));
+			gui.body[i] = Part("Body" + i, gui.cars[i], new Vector3(0, 0, 0));
 			gui.body[i].AddComponent<Renderer>();
 			gui.carParameters[i] = Art("car" + i + " stats");
 		}
@@ -181,7 +181,6 @@ public static class Scenes
 		}
 
 		GameObject rival = new GameObject("RivalCar");
-		rival.transform.position = new Vector3(5, 0, 0);
 		rival.AddComponent<Rigidbody>();
 		rival.AddComponent<AudioSource>();
 		AICarScript ai = rival.AddComponent<AICarScript>();
@@ -194,11 +193,13 @@ public static class Scenes
 		ai.idleBreakLight = new Material { name = "brake light off" };
 		ai.activeBreakLight = new Material { name = "brake light on" };
 		ai.gearRatio = new[] { 20, 50, 90, 150, 250 };
+		// The group itself is the first waypoint, ahead and to the right of the rival.
 		GameObject path = new GameObject("Path");
+		path.transform.position = new Vector3(20, 0, 20);
 		ai.pathGroup = path.transform;
-		Part("Waypoint1", path, new Vector3(5, 0, 100));
-		Part("Waypoint2", path, new Vector3(100, 0, 100));
-		Part("Waypoint3", path, new Vector3(100, 0, 0));
+		Part("Waypoint1", path, new Vector3(20, 0, 100));
+		Part("Waypoint2", path, new Vector3(-50, 0, 100));
+		Part("Waypoint3", path, new Vector3(-50, 0, 0));
 
 		GameObject camera = new GameObject("Camera");
 		camera.AddComponent<SmoothFollow>();

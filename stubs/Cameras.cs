@@ -15,19 +15,15 @@ public class SmoothFollow : MonoBehaviour
 	}
 }
 
-/// <summary>Places the camera distance from its target, at the orbit angles x (around) and y (up).</summary>
+/// <summary>Keeps the camera distance from its target along the way it looks.</summary>
 public class MouseOrbit : MonoBehaviour
 {
 	public Transform target;
 	public float distance = 10;
-	public float x;
-	public float y;
 
 	void LateUpdate()
 	{
-		if (!target)
-			return;
-		transform.rotation = Quaternion.Euler(new Vector3(y, x, 0));
-		transform.position = target.position - transform.forward * distance;
+		if (target)
+			transform.position = target.position - transform.forward * distance;
 	}
 }

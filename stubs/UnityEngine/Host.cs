@@ -10,7 +10,7 @@ namespace UnityEngine
 {
 	public static class Host
 	{
-		public class Pending
+		internal class Pending
 		{
 			public MonoBehaviour target;
 			public string method;
@@ -95,22 +95,26 @@ namespace UnityEngine
 				method.Invoke(target, method.GetParameters().Length == 0 ? null : args);
 		}
 
-		/// <summary>Calls the method on each enabled script of an active object, as it stands then.</summary>
+		/// <summary>The enabled scripts of active objects, each checked as it is reached.</summary>
+		static IEnumerable<MonoBehaviour> Live()
+		{
+			return GameObject.scene.ToArray().SelectMany(o => o.components.OfType<MonoBehaviour>()).ToArray()
+				.Where(script => !script.destroyed && script.enabled && script.gameObject.activeInHierarchy);
+		}
+
 		static void Each(string methodName)
 		{
-			foreach (MonoBehaviour script in GameObject.scene.ToArray().SelectMany(o => o.components.OfType<MonoBehaviour>()).ToArray())
-				if (!script.destroyed && script.enabled && script.gameObject.activeInHierarchy)
-					Call(script, methodName);
+			foreach (MonoBehaviour script in Live())
+				Call(script, methodName);
 		}
 
 		public static void Frame()
 		{
-			foreach (MonoBehaviour script in GameObject.scene.ToArray().SelectMany(o => o.components.OfType<MonoBehaviour>()).ToArray())
-				if (!script.started && script.enabled && script.gameObject.activeInHierarchy)
-				{
-					script.started = true;
-					Call(script, "Start");
-				}
+			foreach (MonoBehaviour script in Live().Where(script => !script.started))
+			{
+				script.started = true;
+				Call(script, "Start");
+			}
 			Time.deltaTime = Time.timeScale / 60;
 			clock += Time.deltaTime;
 			Pending due;
@@ -141,6 +145,7 @@ namespace UnityEngine
 		{
 			Input.down.Clear();
 			Input.up.Clear();
+			Input.lastPosition = Input.mousePosition;
 		}
 
 		public static void Wait(float seconds)
@@ -149,21 +154,38 @@ namespace UnityEngine
 				Frame();
 		}
 
-		/// <summary>A key goes down on one frame and comes up on the next.</summary>
-		public static void Key(KeyCode key)
+		/// <summary>Puts the pointer at a GUI point (y from the top).</summary>
+		public static void Point(float x, float y)
+		{
+			Input.mousePosition = new Vector3(x, Screen.height - y, 0);
+		}
+
+		/// <summary>A key (or Mouse0, the pointer) goes down for the next frame and is held.</summary>
+		public static void Down(KeyCode key)
 		{
 			Input.held.Add(key);
 			Input.down.Add(key);
-			Frame();
+		}
+
+		public static void Up(KeyCode key)
+		{
 			Input.held.Remove(key);
 			Input.up.Add(key);
+		}
+
+		/// <summary>A key goes down on one frame and comes up on the next.</summary>
+		public static void Key(KeyCode key)
+		{
+			Down(key);
+			Frame();
+			Up(key);
 			Frame();
 		}
 
-		/// <summary>A press at a GUI point (y from the top), held for one frame, released on the next.</summary>
+		/// <summary>A press at a GUI point, released on the next frame.</summary>
 		public static void Click(float x, float y)
 		{
-			Input.mousePosition = new Vector3(x, Screen.height - y, 0);
+			Point(x, y);
 			Key(KeyCode.Mouse0);
 		}
 

@@ -31,6 +31,7 @@ namespace UnityEngine
 		internal static HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
 		/// <summary>In screen pixels, y from the bottom.</summary>
 		public static Vector3 mousePosition;
+		internal static Vector3 lastPosition;
 
 		public static bool GetKey(KeyCode key) { return held.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
@@ -50,7 +51,8 @@ namespace UnityEngine
 			return new Touch
 			{
 				position = new Vector2(mousePosition.x, mousePosition.y),
-				phase = GetMouseButtonDown(0) ? TouchPhase.Began : GetMouseButtonUp(0) ? TouchPhase.Ended : TouchPhase.Stationary
+				phase = GetMouseButtonDown(0) ? TouchPhase.Began : GetMouseButtonUp(0) ? TouchPhase.Ended
+					: mousePosition.x != lastPosition.x || mousePosition.y != lastPosition.y ? TouchPhase.Moved : TouchPhase.Stationary
 			};
 		}
 	}
