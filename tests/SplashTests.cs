@@ -1,9 +1,6 @@
 using UnityEngine;
 using Xunit;
 
-// The engine's state is static and shared: tests run one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 public class SplashTests
 {
 	static void OpenSplash()

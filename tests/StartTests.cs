@@ -6,6 +6,7 @@ public class StartTests
 	[Fact]
 	public void SplashThenThePlayButtonOpensTheRaceWithItsClock()
 	{
+		Mainmeu.isQuit = false;
 		StringWriter output = new StringWriter();
 		Program.Run(new StringReader("wait 2\nclick 550 650\n"), output);
 		string race = output.ToString().Substring(output.ToString().IndexOf("-- PlayGame"));
