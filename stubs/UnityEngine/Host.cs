@@ -98,7 +98,7 @@ namespace UnityEngine
 		/// <summary>The enabled scripts of active objects, each checked as it is reached.</summary>
 		static IEnumerable<MonoBehaviour> Live()
 		{
-			return GameObject.scene.ToArray().SelectMany(o => o.components.OfType<MonoBehaviour>()).ToArray()
+			return GameObject.scene.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToArray()
 				.Where(script => !script.destroyed && script.enabled && script.gameObject.activeInHierarchy);
 		}
 
