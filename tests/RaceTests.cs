@@ -102,6 +102,7 @@ public class RaceTests
 		Host.Click(500, 430);
 		Assert.Contains("[load] PlayGame", Host.log);
 		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(1, AudioListener.volume);
 		Assert.False(LapTimer.gameover);
 	}
 
@@ -118,8 +119,10 @@ public class RaceTests
 		Assert.True(Seen.Drawn("new best badge"));
 		Assert.True(Seen.Text("00:04:58"));
 		Assert.True(Seen.Text("00:00:00"));
+		Host.Key(KeyCode.Escape);
 		Host.Click(750, 430);
 		Assert.Equal("Menu", Host.scene);
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Theory]

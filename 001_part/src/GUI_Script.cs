@@ -110,6 +110,7 @@ public class GUI_Script : MonoBehaviour {
 				
 				loadingStatus = true;
 				Time.timeScale = 1;
+				AudioListener.volume = 1;
 				Application.LoadLevel ("PlayGame");
 			}
 			if (GUI.Button (new Rect (Screen.width * 0.51f, Screen.height * 0.5f, Screen.width*0.17f, Screen.height*0.2f), "", myskin.customStyles[13]))
@@ -154,12 +155,15 @@ public class GUI_Script : MonoBehaviour {
 				
 				
 				loadingStatus = true;
+				Time.timeScale = 1;
+				AudioListener.volume = 1;
 				Application.LoadLevel ("PlayGame");
 			}
 			if (GUI.Button (new Rect (Screen.width * 0.51f, Screen.height * 0.5f, Screen.width*0.17f, Screen.height*0.2f), "", myskin.customStyles[13]))
 			{
 				
 				loadingStatus = true;
+				Time.timeScale = 1;
 				Application.LoadLevel ("Menu");
 			}
 
