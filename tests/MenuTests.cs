@@ -27,6 +27,8 @@ public class MenuTests
 		Assert.Equal("False", PlayerPrefs.GetString("MusicOn"));
 		Assert.Equal("False", PlayerPrefs.GetString("SoundOn"));
 		Assert.Equal(0, AudioListener.volume);
+		Host.Click(1140, 660);
+		Assert.Equal(1, AudioListener.volume);
 	}
 
 	[Fact]

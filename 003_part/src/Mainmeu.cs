@@ -192,6 +192,7 @@ public class Mainmeu : MonoBehaviour
                     if (GUI.Button(new Rect(Screen.width * 0.85f, Screen.height * 0.84f, ((Screen.height * 0.15f)), Screen.height * 0.15f), string.Empty, skin.customStyles[11]))
                     {
                         AudioListener.pause = false;
+                        AudioListener.volume = 1;
                         PlayerPrefs.SetString("MusicOn", "True");
                         PlayerPrefs.Save();
                     }
