@@ -18,9 +18,10 @@ public class SpalshScreen : MonoBehaviour {
 
     void Update()
     {
-        // GetKey is true every frame while held, so loading can be requested repeatedly.
-        if (Input.GetKey(KeyCode.Mouse0))
+        // A click loads the menu once, in place of the delayed load.
+        if (Input.GetKeyDown(KeyCode.Mouse0))
         {
+            CancelInvoke("loadMenuLevel");
             loadMenuLevel();
         }
         if (Input.GetKey(KeyCode.Escape))
