@@ -152,8 +152,7 @@ public class Mainmeu : MonoBehaviour
                     GUI.DrawTexture(new Rect(Screen.width * 0.001f, Screen.height * 0.145f, Screen.width * 0.45f, Screen.height * 0.2f), Logo);
                     if (GUI.Button(new Rect(Screen.width * 0.01f, Screen.height * 0.805f, Screen.width * 0.12f, Screen.width * 0.12f), string.Empty, skin.customStyles[4])) { Application.OpenURL("https://play.google.com/store/apps/developer?id=Sample+Studio"); }
                     if (GUI.Button(new Rect(Screen.width * 0.132f, Screen.height * 0.805f, Screen.width * 0.12f, Screen.width * 0.12f), string.Empty, skin.customStyles[5])) { SocialNetworks.ShareURL("Off Road Driving Challenge", "https://play.google.com/store/apps/developer?id=Sample+Studio"); }
-                    // !false is true, so this always opens settings.
-                    if (GUI.Button(new Rect(Screen.width * 0.254f, Screen.height * 0.805f, Screen.width * 0.12f, Screen.width * 0.12f), string.Empty, skin.customStyles[6])) { setting = !false; }
+                    if (GUI.Button(new Rect(Screen.width * 0.254f, Screen.height * 0.805f, Screen.width * 0.12f, Screen.width * 0.12f), string.Empty, skin.customStyles[6])) { setting = true; }
                     // The spinner is started before the synchronous level load so it is visible
                     // while the load blocks.
                     if (GUI.Button(new Rect(Screen.width * 0.376f, Screen.height * 0.805f, Screen.width * 0.12f, Screen.width * 0.12f), string.Empty, skin.customStyles[7])) { Load(); Application.LoadLevel("PlayGame"); }
@@ -218,10 +217,10 @@ public class Mainmeu : MonoBehaviour
 
                     // The background is shifted down by half its height. A 720 px screen gives
                     // fixedHeight 28.8, so bottom 14 and top -14.
-                    backstyle.overflow.bottom = ((int)((double)backstyle.fixedHeight / 2f));
-                    backstyle.overflow.top = ((int)((double)-backstyle.fixedHeight / 2f));
-                    barImage.overflow.bottom = ((int)((double)backstyle.fixedHeight / 2f));
-                    barImage.overflow.top = ((int)((double)-backstyle.fixedHeight / 2f));
+                    backstyle.overflow.bottom = (int)(backstyle.fixedHeight / 2f);
+                    backstyle.overflow.top = (int)(-backstyle.fixedHeight / 2f);
+                    barImage.overflow.bottom = (int)(backstyle.fixedHeight / 2f);
+                    barImage.overflow.top = (int)(-backstyle.fixedHeight / 2f);
                     thumbstyle1.fixedHeight = Screen.height * 0.08f;
                     thumbstyle1.fixedWidth = Screen.height * 0.06f;
                     GUI.skin.horizontalScrollbarThumb = thumbstyle;
@@ -290,7 +289,7 @@ public class Mainmeu : MonoBehaviour
         // width. At 1280 px that is 249.
         PlayerPrefs.SetInt("defluat", (int)(backstyle.fixedWidth / 2.0f));
         int defluat = PlayerPrefs.GetInt("defluat", (int)(backstyle.fixedWidth / 2.0f));
-        hSbarValue = (int)(PlayerPrefs.GetInt("sonsitivity", defluat));
+        hSbarValue = PlayerPrefs.GetInt("sonsitivity", defluat);
 
         // A missing key counts as "True", so manual steering is the default.
         if (PlayerPrefs.GetString("simulation", "True").Equals("False"))
