@@ -140,10 +140,9 @@ public class GUI_Script : MonoBehaviour {
 			compText.fontSize = (int)( SW *0.035f);
 			headtingText.fontSize = (int)( SW *0.035f);
 
-			int  i = PlayerPrefs.GetInt("time" , 0);
 			// setTime writes into the shared min/sec fields, so each label must be built straight
 			// after its own setTime call.
-			setTime(i);
+			setTime(top);
 			GUI.Label (new Rect (SW * 0.6f, SH * 0.47f, 300, 300),"Best Time", headtingText);
 			GUI.Label (new Rect (SW * 0.6f, SH * 0.53f, 300, 300),setTimeFormate(hour) + ":" + setTimeFormate(min) + ":" + setTimeFormate(sec), compText);
 			setTime(LapTimer.totTime);
